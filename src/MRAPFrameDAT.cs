@@ -24,9 +24,8 @@ namespace IxlaDex
         {
             // A payload shorter than six bytes yields a shorter MAC array rather than an error.
             _fields.Add(DATFields.MAC, data.Take(MRAPConstants.BLE_MAC_LEN).ToArray());
-            // Takes 18 sensor bytes, while the empty-frame constructor allocates 17, so parsed and
-            // blank arrays can differ in length.
-            _fields.Add(DATFields.SENSOR_DATA, data.Skip(MRAPConstants.BLE_MAC_LEN).Take(18).ToArray());
+            // Sensor data is the device data after the MAC, as long as the blank frame allocates.
+            _fields.Add(DATFields.SENSOR_DATA, data.Skip(MRAPConstants.BLE_MAC_LEN).Take(MRAPConstants.MRAP_FRAME_DAT_DEVICE_DAT_LEN).ToArray());
         }
 
         public MRAPFrameDAT(DateTime timeStamp) : base(MRAPFrameType.DAT, timeStamp)

@@ -27,6 +27,17 @@ namespace IxlaDex.Tests
             Assert.Equal(Convert.FromHexString("11223344"), frame[MRAPFrameUID.UIDFields.TAG_DATA]);
         }
 
+        [Fact]
+        public void ParsesDATFrame()
+        {
+            MRAPFrameDAT frame = Assert.IsType<MRAPFrameDAT>(Parse("1CFF0D0003B1B2B3B4B5B6101112131415161718191A1B1C1D1E1F20EE"));
+
+            Assert.Equal(MRAPFrameType.DAT, frame.FrameType);
+            Assert.Equal(_timeStamp, frame.Timestamp);
+            Assert.Equal(Convert.FromHexString("B1B2B3B4B5B6"), frame[MRAPFrameDAT.DATFields.MAC]);
+            Assert.Equal(Convert.FromHexString("101112131415161718191A1B1C1D1E1F20"), frame[MRAPFrameDAT.DATFields.SENSOR_DATA]);
+        }
+
         [Theory]
         [InlineData("17FF0E00010102030405060708A1A2A3A4A5A60511223344")]
         [InlineData("03FF0D00")]
