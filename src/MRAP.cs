@@ -77,7 +77,7 @@ namespace IxlaDex
 
             switch (type)
             {
-                case MRAPFrameType.UID:
+                case MRAPFrameType.UID when data.Length > 3 + MRAP_FRAME_UID_GUID_LEN + BLE_MAC_LEN:
                     // Strips the two company ID bytes and the type byte before handing the payload
                     // on.
                     frame = new MRAPFrameUID(data.Skip(3).ToArray(), gapScanResponse.Timestamp);

@@ -41,6 +41,7 @@ namespace IxlaDex.Tests
         [Theory]
         [InlineData("17FF0E00010102030405060708A1A2A3A4A5A60511223344")]
         [InlineData("03FF0D00")]
+        [InlineData("12FF0D00010102030405060708A1A2A3A4A5A6")]
         [InlineData("05FF0D000201")]
         [InlineData("020106")]
         public void OtherResponsesGiveRSVFrame(string hex)
